@@ -33,7 +33,7 @@ namespace SMS.Publish
             // This also strips the fileList node's own attributes, not just the old file entries.
             xn.RemoveAll();
             webPath = xd.SelectSingleNode("update").Attributes["webpath"].Value.ToString();
-            absPath=Application.StartupPath+@"\smsfilelist\";
+            absPath = Path.Combine(Application.StartupPath, "smsfilelist") + Path.DirectorySeparatorChar;
             getFile(absPath, xn, xd);
 
             // The update node must already have count, version and webpath attributes, because
