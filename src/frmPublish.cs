@@ -32,7 +32,7 @@ namespace SMS.Publish
             XmlNode xn = xd.SelectSingleNode("/update/fileList");
             // This also strips the fileList node's own attributes, not just the old file entries.
             xn.RemoveAll();
-            webPath = xd.SelectSingleNode("update").Attributes["webpath"].Value.ToString();
+            webPath = xd.SelectSingleNode("update").Attributes["webpath"].Value;
             absPath = Path.Combine(Application.StartupPath, "smsfilelist") + Path.DirectorySeparatorChar;
             getFile(absPath, xn, xd);
 
